@@ -13,13 +13,10 @@ public class SetGoogleAnalytics : MonoBehaviour {
 	
 	public void SendWinLevel()
 	{
-		// Stays empty when pack_number is missing or not 1 to 3, so the label then ends in a bare
-		// dot, e.g. "Level number: 1.".
+		// Stays empty when pack_number is not 1 to 3, so the label then ends in a bare dot.
 		string currenrPackLevel = string.Empty;
 		
-		// Read without a default, so a missing key gives 0 here while the label below falls back
-		// to pack 1.
-		switch (PlayerPrefs.GetInt("pack_number"))
+		switch (PlayerPrefs.GetInt("pack_number", 1))
 		{
 			case 1:
 				currenrPackLevel = PlayerPrefs.GetInt("win_level").ToString();
