@@ -85,7 +85,7 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour script in all.Where(o => o.activeInHierarchy).SelectMany(o => o.scripts))
 				{
-					if (method == "Update" || !script.started)
+					if (method == "Start" ? !script.started : script.started)
 					{
 						script.started = true;
 						script.Call(method);

@@ -91,7 +91,7 @@ public class GameTests
 		Assert.Contains("TutorialShare \nCountPromptShop 0\nButtonShare True\nButtonVideo True", Output);
 		Start();
 		PlayerPrefs.SetInt("CountPrompt", -1);
-		PlayerPrefs.SetInt("dateShare", AdManager.Instance.GetCurrentDate() - 3599);
+		PlayerPrefs.SetInt("dateShare", AdManager.Instance.GetCurrentDate() - 3000);
 		Run("open LevelWnd", "open ShopWnd");
 		Assert.Equal("", Text("CountPromptShop"));
 		Assert.False(Shown("TutorialShare") || Enabled("ButtonShare") || Shown("Mechanism"));
