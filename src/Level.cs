@@ -5,7 +5,6 @@ public class Level : MonoBehaviour
 	public void ShowPrompt()
 	{
 		int count = PlayerPrefs.GetInt("CountPrompt", 0);
-		// Unlimited hints (-1) are shown blank.
 		GameObject.Find("CountPrompt").GetComponent<UILabel>().text = (count == -1) ? string.Empty : count.ToString();
 	}
 }

@@ -4,34 +4,39 @@ using System;
 
 public class iOSNotificationSystem : MonoBehaviour 
 {
-	#if UNITY_STANDALONE_OSX
+	#if UNITY_STANDALONE_OSX || UNITY_IOS
+	#if UNITY_IOS
+	const string plugin = "__Internal";
+	#else
+	const string plugin = "MyPlugin";
+	#endif
 	
-	[DllImport ("MyPlugin")]
+	[DllImport (plugin)]
 	private static extern IntPtr _ScheduleNotification (string text, int hours,int minutes, int seconds,int day,int month,int year);
-	[DllImport ("MyPlugin")]
+	[DllImport (plugin)]
 	private static extern void _CancelAllNotifications();
-	[DllImport ("MyPlugin")]
+	[DllImport (plugin)]
 	private static extern void _RegisterForNotification();
 		
 		#endif
 	
     public static void SendNotification(string text, DateTime fireDate)
     {
-		#if UNITY_STANDALONE_OSX
+		#if UNITY_STANDALONE_OSX || UNITY_IOS
 		_ScheduleNotification(text, fireDate.Hour, fireDate.Minute, fireDate.Second, fireDate.Day, fireDate.Month, fireDate.Year);
 		#endif
     }
 	
 	public static void RegisterForNotif()
 	{
-		#if UNITY_STANDALONE_OSX
+		#if UNITY_STANDALONE_OSX || UNITY_IOS
 			_RegisterForNotification();
 		#endif
 	}
 	
 	public static void CancelAllNotifications()
 	{
-		#if UNITY_STANDALONE_OSX
+		#if UNITY_STANDALONE_OSX || UNITY_IOS
 			_CancelAllNotifications();
 		#endif
 	}
