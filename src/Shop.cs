@@ -112,8 +112,8 @@ public class Shop : MonoBehaviour
 	
 	void AuthCallback(ILoginResult result) {
 		if (FB.IsLoggedIn) {
-			GameController GС = GameObject.Find("GameController").GetComponent<GameController>();
-			FB.FeedShare(string.Empty, new Uri(GС.url),GС.title, string.Empty, GС.description, new Uri(GС.imageUrl), string.Empty, ShareCallback);
+			GameController gc = GameObject.Find("GameController").GetComponent<GameController>();
+			FB.FeedShare(string.Empty, new Uri(gc.url),gc.title, string.Empty, gc.description, new Uri(gc.imageUrl), string.Empty, ShareCallback);
 		}
 	}	
 	
