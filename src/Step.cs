@@ -17,12 +17,12 @@ public class Step : MonoBehaviour
 	void OnClick()
 	{
 		// The object's name must be a plain integer level number, otherwise Convert throws.
-		int temp_ = System.Convert.ToInt32(gameObject.name);
+		int level = System.Convert.ToInt32(gameObject.name);
 		// Устанавливаем номер уровня
-		CellManager.current_level = temp_;
+		CellManager.current_level = level;
 		// The level is stored even when it exceeds countOfLevels, but the window switches only for
 		// a valid level.
-		if(temp_<= CellManager.countOfLevels)
+		if(level<= CellManager.countOfLevels)
 		{	
 			// Меняем текущее окно
 			m_map.wndLevel.SetActive(true);
