@@ -14,18 +14,18 @@ public class SetGoogleAnalytics : MonoBehaviour {
 	public void SendWinLevel()
 	{
 		// Stays empty when pack_number is not 1 to 3, so the label then ends in a bare dot.
-		string currenrPackLevel = string.Empty;
+		string currentPackLevel = string.Empty;
 		
 		switch (PlayerPrefs.GetInt("pack_number", 1))
 		{
 			case 1:
-				currenrPackLevel = PlayerPrefs.GetInt("win_level").ToString();
+				currentPackLevel = PlayerPrefs.GetInt("win_level").ToString();
 				break;
 			case 2:
-				currenrPackLevel = PlayerPrefs.GetInt("win_level2").ToString();
+				currentPackLevel = PlayerPrefs.GetInt("win_level2").ToString();
 				break;
 			case 3:
-				currenrPackLevel = PlayerPrefs.GetInt("win_level3").ToString();
+				currentPackLevel = PlayerPrefs.GetInt("win_level3").ToString();
 				break;
 			
 		}
@@ -33,7 +33,7 @@ public class SetGoogleAnalytics : MonoBehaviour {
 		googleAnalytics.LogEvent(new EventHitBuilder()
 			   .SetEventCategory("Level")
 			   .SetEventAction("Won")
-			   .SetEventLabel("Level number: " + PlayerPrefs.GetInt("pack_number", 1) + "." + currenrPackLevel));		
+			   .SetEventLabel("Level number: " + PlayerPrefs.GetInt("pack_number", 1) + "." + currentPackLevel));		
 	}
 	
 	public void SendRestartLevel()
