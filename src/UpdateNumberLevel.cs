@@ -24,8 +24,7 @@ public class UpdateNumberLevel : MonoBehaviour
 		GetComponent<UILabel>().text =" ";
 		GetComponent<UILocalize>().key ="Level";
 		GetComponent<UILocalize>().OnLocalize();		
-		string temp_label= GetComponent<UILabel>().text;
-		GetComponent<UILabel>().text = temp_label + ": "+CellManager.current_level.ToString();
+		GetComponent<UILabel>().text += ": "+CellManager.current_level.ToString();
 	}
 	
 }
