@@ -12,7 +12,7 @@ public class UpdateScore : MonoBehaviour
 	void OnEnable()
 	{
 		// Блокируем 2 набор, пока не откры весь первый
-		if(PlayerPrefs.GetInt("win_level", 0) < 25)
+		if(PlayerPrefs.GetInt("win_level", 0) < Map.countOfLevels(1))
 		{
 			buttons[0].GetComponent<UIButton>().isEnabled = false;
 			icons[0].SetActive(false);
@@ -30,7 +30,7 @@ public class UpdateScore : MonoBehaviour
 		score[2].GetComponent<UILabel>().text = PlayerPrefs.GetInt("win_level3", 0) + "/" + Map.countOfLevels(3);
 		
 		// Подсвечиваем 2 набор, пока не зайдем в кнопку на нем
-		if(PlayerPrefs.GetInt("win_level") >= 25 && PlayerPrefs.GetInt("level2_light",0) == 0)
+		if(PlayerPrefs.GetInt("win_level") >= Map.countOfLevels(1) && PlayerPrefs.GetInt("level2_light",0) == 0)
 		{
 			lights[0].SetActive(true);
 		}
@@ -42,7 +42,7 @@ public class UpdateScore : MonoBehaviour
 	public void HideLight()
 	{
 		// Убираем подсветку 2 набора после захода в кнопку на нем
-		if(PlayerPrefs.GetInt("win_level") >= 25 && PlayerPrefs.GetInt("level2_light",0) == 0)
+		if(PlayerPrefs.GetInt("win_level") >= Map.countOfLevels(1) && PlayerPrefs.GetInt("level2_light",0) == 0)
 		{
 			PlayerPrefs.SetInt("level2_light",1);
 			lights[0].SetActive(false);
